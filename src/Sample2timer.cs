@@ -124,7 +124,7 @@ public class Sample2timer : MonoBehaviour
     public void addtempoQuarto()
     {
         unbiasedTimerEndTimestamp = unbiasedTimerEndTimestamp.AddSeconds(somageral);
-        WriteTimestamp("unbiasedTimer", unbiasedTimerEndTimestamp);
+        WriteTimestamp("unbiasedTimer" + tipo2, unbiasedTimerEndTimestamp);
     }
     public void resetar()
     {

@@ -16,6 +16,7 @@ public class ganhoelixir : MonoBehaviour
 		level_goblin = PlayerPrefs.GetInt("level_goblin");
 		moeda = PlayerPrefs.GetInt("moeda");
 		elixir = PlayerPrefs.GetInt("elixir");
+		StartCoroutine (valores());
 
 	}
 	/// <summary>

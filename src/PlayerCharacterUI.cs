@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class PlayerCharacterUI : MonoBehaviour
+{
+    public bool Active;
+}
