@@ -13,7 +13,7 @@ namespace UnityEngine
 	/// </summary>
 	public static class Engine
 	{
-		public const float FrameTime = 0.02f;
+		const float FrameTime = 0.02f;
 
 		internal class Routine
 		{
