@@ -44,7 +44,6 @@ namespace UnityEngine
 			{
 				if (f.GetValue(script) != null || f.FieldType.Assembly != typeof(Engine).Assembly) continue;
 				if (f.FieldType == typeof(GameObject)) f.SetValue(script, new GameObject(f.Name));
-				else if (f.FieldType == typeof(Transform)) f.SetValue(script, new GameObject(f.Name).transform);
 				else if (typeof(Component).IsAssignableFrom(f.FieldType)) f.SetValue(script, new GameObject(f.Name).AddComponent(f.FieldType));
 			}
 			go.SetActive(true);
@@ -60,7 +59,7 @@ namespace UnityEngine
 			time = frame * (double)FrameTime;
 			foreach (MonoBehaviour b in Running())
 			{
-				if (!b.started && b)
+				if (!b.started)
 				{
 					b.started = true;
 					b.Call("Start");
@@ -68,7 +67,7 @@ namespace UnityEngine
 			}
 			foreach (MonoBehaviour b in Running())
 			{
-				if (b.started && b) b.Call("Update");
+				if (b.started) b.Call("Update");
 			}
 			foreach (Routine r in coroutines.ToArray())
 			{
@@ -105,10 +104,10 @@ namespace UnityEngine
 		static List<MonoBehaviour> Running()
 		{
 			List<MonoBehaviour> list = new List<MonoBehaviour>();
-			foreach (GameObject go in objects.ToArray())
+			foreach (GameObject go in objects)
 			{
 				if (!go.activeSelf) continue;
-				foreach (Component c in go.components.ToArray())
+				foreach (Component c in go.components)
 				{
 					MonoBehaviour b = c as MonoBehaviour;
 					if (b != null && b.enabled) list.Add(b);
