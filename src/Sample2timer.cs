@@ -288,11 +288,10 @@ public class Sample2timer : MonoBehaviour
 
 
 
-        hora1 = unbiasedRemaining.Hours * 60 * 60;
+        hora1 = (int)unbiasedRemaining.TotalHours * 60 * 60;
         minuto1 = unbiasedRemaining.Minutes * 60;
         segundo1 = unbiasedRemaining.Seconds;
-        // atual is the remaining time in seconds. The Hours component wraps at 24, so whole days
-        // are not counted.
+        // atual is the remaining time in seconds, whole days included.
         atual = hora1 + minuto1 + segundo1;
 
         percentual = (atual * 100) / (tempogeral);
@@ -307,7 +306,7 @@ public class Sample2timer : MonoBehaviour
 
         if (unbiasedRemaining.TotalSeconds > 0)
         {
-            unbiasedFormatted = string.Format("{0}:{1:D2}:{2:D2}", unbiasedRemaining.Hours, unbiasedRemaining.Minutes, unbiasedRemaining.Seconds);
+            unbiasedFormatted = string.Format("{0}:{1:D2}:{2:D2}", (int)unbiasedRemaining.TotalHours, unbiasedRemaining.Minutes, unbiasedRemaining.Seconds);
             tempo1.text = unbiasedFormatted;
             tempo2.text = unbiasedFormatted;
         }

@@ -295,8 +295,7 @@ public class elixirmine : MonoBehaviour
 			
 		}
 		nivel = PlayerPrefs.GetInt("nivel"+tipo);
-		// Days are dropped; only the hours, minutes and seconds parts count.
-		hora1 = unbiasedRemaining.Hours*60*60;
+		hora1 = (int)unbiasedRemaining.TotalHours*60*60;
 		minuto1 = unbiasedRemaining.Minutes*60;
 		segundo1 = unbiasedRemaining.Seconds;
 		 atual = hora1+minuto1+segundo1;

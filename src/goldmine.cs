@@ -412,9 +412,9 @@ IEnumerator desligaefeito()
 			
 			
 
-		// Uses the previous frame's remaining time, which is recomputed further down. Hours leaves
-		// out whole days, so 25 hours counts as 3600 seconds.
-		hora1 = unbiasedRemaining.Hours*60*60;
+		// Uses the previous frame's remaining time, which is recomputed further down. Whole hours
+		// count, days included, so 25 hours counts as 90000 seconds.
+		hora1 = (int)unbiasedRemaining.TotalHours*60*60;
 	minuto1 = unbiasedRemaining.Minutes*60;
 	segundo1 = unbiasedRemaining.Seconds;
 	

@@ -6,14 +6,14 @@ public class BuildingTests : GameTest
 	[Fact]
 	public void Sample2timer_shows_the_time_left_and_the_bar()
 	{
-		PlayerPrefs.SetFloat("tempobuild1", 600);
-		SaveEnd("unbiasedTimer7", 300.5);
+		PlayerPrefs.SetFloat("tempobuild1", 172800);
+		SaveEnd("unbiasedTimer7", 169200.5);
 		Sample2timer timer = Engine.Spawn<Sample2timer>(s => { s.tipo = 1; s.tipo2 = 7; });
 		Frames(3);
-		Assert.StartsWith("0:05:0", timer.tempo1.text);
+		Assert.StartsWith("47:00:0", timer.tempo1.text);
 		Assert.Equal(timer.tempo1.text, timer.tempo2.text);
-		Assert.InRange(timer.barrasobe.fillAmount, 0.49f, 0.5f);
-		Assert.Equal("2", timer.valorpraconcluirtx.text);
+		Assert.InRange(timer.barrasobe.fillAmount, 0.979f, 0.98f);
+		Assert.Equal("192", timer.valorpraconcluirtx.text);
 	}
 
 	[Fact]

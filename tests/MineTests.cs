@@ -52,7 +52,7 @@ public class MineTests : GameTest
 	[Fact]
 	public void goldmine_gold_ready_is_capped_by_its_level()
 	{
-		goldmine mine = GoldMine(7200);
+		goldmine mine = GoldMine(90600);
 		Assert.Equal(500, PlayerPrefs.GetInt("maxgoldprod1"));
 		Assert.Equal(500, mine.goldmine1);
 	}
@@ -120,15 +120,15 @@ public class MineTests : GameTest
 		PlayerPrefs.SetInt("nivel2", 1);
 		PlayerPrefs.SetInt("elixir", 10);
 		PlayerPrefs.SetInt("moeda", 200);
-		SaveEnd("unbiasedTimer2", -300);
+		SaveEnd("unbiasedTimer2", -86700);
 		elixirmine mine = Engine.Spawn<elixirmine>(m => m.tipo = 2);
 		Frames(3);
 		Assert.Equal(500, PlayerPrefs.GetInt("maxelixirprod2"));
-		Assert.Equal(30, mine.goldmine1);
+		Assert.Equal(500, mine.goldmine1);
 
 		mine.coletar();
 		Frames(8);
-		Assert.Equal(38, PlayerPrefs.GetInt("elixir"));
+		Assert.Equal(878, PlayerPrefs.GetInt("elixir"));
 		Assert.Equal(200, PlayerPrefs.GetInt("moeda"));
 
 		mine.upgrade();

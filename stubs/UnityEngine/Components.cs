@@ -82,7 +82,9 @@ namespace UnityEngine.UI
 	public class Image : Behaviour
 	{
 		public Sprite sprite;
-		public float fillAmount = 1f;
+		float fill = 1f;
+
+		public float fillAmount { get { return fill; } set { fill = value < 0f ? 0f : value > 1f ? 1f : value; } }
 	}
 
 	public class Slider : Behaviour
