@@ -282,8 +282,8 @@ public class Sample2timer : MonoBehaviour
         {
             valorpraconcluir = 1f;
         }
-        valorpraconcluirtx.text = "" + custo;
         custo = (2 * (int)valorpraconcluir);
+        valorpraconcluirtx.text = "" + custo;
 
 
 

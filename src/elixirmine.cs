@@ -299,9 +299,9 @@ public class elixirmine : MonoBehaviour
 		minuto1 = unbiasedRemaining.Minutes*60;
 		segundo1 = unbiasedRemaining.Seconds;
 		 atual = hora1+minuto1+segundo1;
-		 // After the end time passes, the remaining time is negative, so Abs makes the time past
-		 // the end count upward.
-		 somageral = Mathf.Abs(atual);
+		 // After the end time passes, the remaining time is negative, so the time past the end
+		 // counts upward; while the countdown runs, nothing is ready.
+		 somageral = Mathf.Max(0, -atual);
 		 // One unit per 10 seconds: 1:30:00 gives 5400 seconds and 540 units, then the cap below
 		 // applies.
 		 goldmine1 = somageral *2 /20;

@@ -419,9 +419,9 @@ IEnumerator desligaefeito()
 	segundo1 = unbiasedRemaining.Seconds;
 	
 	atual = hora1+minuto1+segundo1;
-	// Abs makes an overdue timer count too: 300 seconds past the end gives somageral 300 and
-	// goldmine1 30.
-	somageral = Mathf.Abs(atual);
+	// Only the time past the end counts: 300 seconds past it gives somageral 300 and goldmine1
+	// 30; while the countdown runs, nothing is ready.
+	somageral = Mathf.Max(0, -atual);
 	goldmine1 = somageral*2/20;
 	
 	// The cap uses maxgoldprod as read at the end of the previous frame.

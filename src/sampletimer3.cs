@@ -83,6 +83,7 @@ public class sampletimer3 : MonoBehaviour {
 		// With no saved end time, the countdown ends tempogeral1 seconds from now.
 		unbiasedTimerEndTimestamp = ReadTimestamp("novotempo"+ tipo.ToString(), UnbiasedTime.Instance.Now().AddSeconds(tempogeral1));			
 		totalboneco = PlayerPrefs.GetInt ("totalboneco" + tipo);
+		block = PlayerPrefs.GetInt ("block" + tipo);
 	}
 
 
@@ -119,6 +120,7 @@ public class sampletimer3 : MonoBehaviour {
 		if (treinadas < totaltropas) {
 
 			block = 0;
+			PlayerPrefs.SetInt ("block" + tipo, block);
 			pode = 1;
 			tempogeral1 = PlayerPrefs.GetFloat ("tempoheroblock" + tipo);	
 
@@ -198,6 +200,7 @@ public class sampletimer3 : MonoBehaviour {
 					StartCoroutine(sumir());
 				}
 				block = 1;
+				PlayerPrefs.SetInt ("block" + tipo, block);
 				// If another unit is queued, its countdown starts. With none left, the screen is
 				// hidden.
 				if (totalboneco > 0) {
@@ -257,10 +260,8 @@ public class sampletimer3 : MonoBehaviour {
 		if(valorpraconcluir < 1){
 			valorpraconcluir = 1;
 		}
-		// The label takes custo before it is recomputed below, so it shows the previous frame's
-		// cost.
-		valorpraconcluirtx.text = custo.ToString();
 		custo = 2 * (int)valorpraconcluir;
+		valorpraconcluirtx.text = custo.ToString();
 
 
 
@@ -351,6 +352,7 @@ public class sampletimer3 : MonoBehaviour {
 					StartCoroutine(sumir());
 				}
 				block = 1;
+				PlayerPrefs.SetInt ("block" + tipo, block);
 				if (totalboneco > 0) {
 					concluiraudio.GetComponent<AudioSource>().Play();
 					totalboneco = totalboneco - 1;

@@ -22,6 +22,7 @@ public class MineTests : GameTest
 		Assert.Equal(30, mine.goldmine1);
 		Assert.Equal("Level 1", mine.niveltx.text);
 
+		mine.tempogeral = 100;
 		mine.gameObject.SendMessage("OnMouseDown");
 		Assert.Equal(1, PlayerPrefs.GetInt("building"));
 		Assert.Equal(1, PlayerPrefs.GetInt("blockdrag"));
@@ -31,7 +32,7 @@ public class MineTests : GameTest
 		Assert.False(mine.nocoleta_gold.activeSelf);
 		Frames(7);
 		Assert.Equal(128, PlayerPrefs.GetInt("moeda"));
-		Assert.InRange(SecondsLeft("unbiasedTimer1"), -1, 0);
+		Assert.InRange(SecondsLeft("unbiasedTimer1"), 99, 100);
 		Frames(2);
 		Assert.Equal(0, mine.goldmine1);
 		Assert.Equal(128, PlayerPrefs.GetInt("moeda"));

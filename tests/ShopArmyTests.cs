@@ -169,6 +169,11 @@ public class ShopArmyTests : GameTest
 		Engine.Frame();
 		Assert.Equal(1, PlayerPrefs.GetInt("tropa2"));
 		Assert.False(timer.desligartela.activeSelf);
+
+		Object.Destroy(timer.gameObject);
+		Engine.Spawn<sampletimer3>(s => s.tipo = 2);
+		Frames(2);
+		Assert.Equal(1, PlayerPrefs.GetInt("tropa2"));
 	}
 
 	[Fact]
